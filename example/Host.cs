@@ -28,9 +28,6 @@ public static class Host {
     /// </summary>
     public static void Run (string line) {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        var handler = Engine.Active<MonoBehaviour>()
-            .Select(b => (behaviour: b, method: b.GetType().GetMethod(line, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes)))
-            .FirstOrDefault(h => h.method != null);
         if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], out float seconds))
         {
             for (int i = 0; i < Math.Round(seconds * 60); i++)
@@ -43,7 +40,7 @@ public static class Host {
             Engine.Open(words[1]);
             Engine.Frame();
         }
-        else if (handler.method != null)
+        else if (Handler(line) is var handler && handler.method != null)
         {
             handler.method.Invoke(handler.behaviour, null);
             Engine.Frame();
@@ -54,6 +51,13 @@ public static class Host {
             return;
         }
         Console.WriteLine(SceneManager.GetActiveScene().name + ": " + string.Join(", ", Engine.Objects.Where(o => o.activeSelf).Select(Describe)));
+    }
+
+    // The first behaviour in the scene with a public method of that name and no parameters.
+    static (MonoBehaviour behaviour, MethodInfo method) Handler (string name) {
+        return Engine.Active<MonoBehaviour>()
+            .Select(b => (behaviour: b, method: b.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes)))
+            .FirstOrDefault(h => h.method != null);
     }
 
     static string Describe (GameObject shown) {

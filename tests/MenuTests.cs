@@ -5,6 +5,10 @@ using Xunit;
 public class MenuTests : SceneTest {
     public MenuTests () : base("Menu") { }
 
+    static IEnumerable<string> ShownOf (GameObject[] objects) {
+        return objects.Where(o => o.activeSelf).Select(o => o.name);
+    }
+
     [Fact]
     public void OpeningShowsPanelZeroTheLevelAndDogZeroAndArmsTheAds () {
         Menu.LevelsCounter = 2;
@@ -14,8 +18,8 @@ public class MenuTests : SceneTest {
         Run("load Menu");
         Assert.Equal(new[] { true, false, false, false, false, false, false }, Script<Menu>().MenuComponents.Select(p => p.activeSelf));
         Assert.False(Shown("VideoNotAvailable") || Shown("VideoNotAvailable2"));
-        Assert.Equal(new[] { "Level3" }, Script<Menu>().Levels.Where(l => l.activeSelf).Select(l => l.name));
-        Assert.Equal(new[] { "Dog1" }, Script<Menu>().Dogs.Where(d => d.activeSelf).Select(d => d.name));
+        Assert.Equal(new[] { "Level3" }, ShownOf(Script<Menu>().Levels));
+        Assert.Equal(new[] { "Dog1" }, ShownOf(Script<Menu>().Dogs));
         Assert.Equal(0, Menu.LevelSelectionCounter);
         Assert.True(Menu.adds && Menu.ExitAd && Menu.Loadad);
     }
@@ -35,7 +39,7 @@ public class MenuTests : SceneTest {
     public void DogCarouselShowsOnlyTheChosenDog () {
         Run("SkinRightBtn", "SkinRightBtn", "SkinLeftBtn");
         Assert.Equal(1, Menu.DogsCounter);
-        Assert.Equal(new[] { "Dog2" }, Script<Menu>().Dogs.Where(d => d.activeSelf).Select(d => d.name));
+        Assert.Equal(new[] { "Dog2" }, ShownOf(Script<Menu>().Dogs));
     }
 
     [Fact]
@@ -53,7 +57,7 @@ public class MenuTests : SceneTest {
         Run("Chapter1");
         Assert.False(Shown("LockLevels"));
         Run("LevelRightButton");
-        Assert.Equal(new[] { "Level2" }, Script<Menu>().Levels.Where(l => l.activeSelf).Select(l => l.name));
+        Assert.Equal(new[] { "Level2" }, ShownOf(Script<Menu>().Levels));
         Assert.False(Shown("LevelPlayButton"));
         Assert.True(Shown("LockLevels"));
         Run("LevelLeftButton");

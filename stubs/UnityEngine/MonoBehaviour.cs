@@ -64,7 +64,7 @@ namespace UnityEngine
         static double Now => frames / 60.0;
 
         // Components of type T on the open scene's active objects.
-        public static IEnumerable<T> Active<T>()
+        public static List<T> Active<T>()
         {
             return Objects.Where(o => o.activeSelf).SelectMany(o => o.Components).OfType<T>().ToList();
         }
@@ -89,8 +89,8 @@ namespace UnityEngine
         public static void Frame()
         {
             frames++;
-            List<MonoBehaviour> behaviours = Active<MonoBehaviour>().ToList();
-            foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started).ToList())
+            List<MonoBehaviour> behaviours = Active<MonoBehaviour>();
+            foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;
                 behaviour.Call("Start");
